@@ -1,0 +1,54 @@
+using System;
+using System.Xml.XPath;
+
+namespace QuariTix
+{
+    /// <summary>
+    /// Enum class for attributes of cloud_logs_download
+    ///</summary>
+    public class RX_cloud_logs_download : RX_base
+    {
+        #region Static
+        /// <summary>
+        /// Enums for the nodes attributes
+        ///</summary>
+        public enum AttributeKey { startdate };
+        // identify the xml string root
+        public static string NodeName
+        {
+            get { return "cloud_logs_download"; }
+        }
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// Constructor for cloud_logs_download
+        ///</summary>
+        public RX_cloud_logs_download(XPathNavigator nv)
+            : base(RX_cloud_logs_download.NodeName)
+        {
+           // Attributes are parsed only when present, so a bare element leaves every key unset.
+           if (nv.HasAttributes)
+            {
+                ParseAttributes(typeof(RX_cloud_logs_download.AttributeKey).GetEnumNames(), nv);
+            }
+        }
+
+        public RX_cloud_logs_download(String xml)
+            : base(RX_cloud_logs_download.NodeName)
+        {
+            // Only startdate is read from the string.
+            FromXml(xml, typeof(RX_cloud_logs_download.AttributeKey).GetEnumNames());
+        }
+
+        public RX_cloud_logs_download()
+            : base(RX_cloud_logs_download.NodeName)
+        {
+        }
+
+        #endregion
+
+    }
+}

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+
+namespace QuariTix
+{
+    /// <summary>
+    /// One dataserver routing request or reply, with the three attributes listed in AttributeKey.
+    /// </summary>
+    public class RX_console_dataserverrouting_list_get : RX_base
+    {
+        //<tag dataserver_id="" eventcode_id="" message="" />
+        public enum AttributeKey
+        { dataserver_id, eventcode_id, message } ;
+
+        public RX_console_dataserverrouting_list_get(XPathNavigator nv)
+            : base(NodeName)
+        {
+            // Attribute parsing is skipped for an element with no attributes, leaving only the
+            // node name set.
+            if (nv.HasAttributes)
+            {
+                ParseAttributes(Enum.GetNames(typeof(AttributeKey)), nv);
+            }
+        }
+        public RX_console_dataserverrouting_list_get(string xml)
+            : base(NodeName)
+        {
+            FromXml(xml, Enum.GetNames(typeof(AttributeKey)));
+        }
+        public RX_console_dataserverrouting_list_get()
+            : base(NodeName)
+        {
+
+        }
+
+        public static string NodeName
+        { get { return "console_dataserverrouting_list_get"; } }
+
+        /// <summary>
+        /// Returns null rather than an empty list when no element named NodeName is found.
+        /// </summary>
+        public static List<RX_console_dataserverrouting_list_get> fromXml2List(string xml)
+        {
+            List<RX_console_dataserverrouting_list_get> items = null;
+
+            XmlDocument doc = new XmlDocument();
+            // Malformed XML makes LoadXml throw, and the exception reaches the caller.
+            doc.LoadXml(xml);
+
+            XPathNavigator nv = doc.CreateNavigator();
+            // The "//" axis matches at any depth, so every matching element in the reply yields
+            // one entry.
+            string xpath = "//" + NodeName;
+
+            XPathNodeIterator iterator = nv.Select(xpath);
+
+            if (iterator.Count > 0)
+            {
+                items = new List<RX_console_dataserverrouting_list_get>();
+
+                while (iterator.MoveNext())
+                {
+                    items.Add(new RX_console_dataserverrouting_list_get(iterator.Current));
+
+                }
+            }
+            return items;
+        }
+
+    }
+
+
+
+
+
+}

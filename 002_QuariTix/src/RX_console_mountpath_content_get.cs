@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+
+namespace QuariTix
+{
+    /// <summary>
+    /// Mount path content request or reply, with the attributes listed in AttributeKey.
+    /// </summary>
+    public class RX_console_mountpath_content_get : RX_base
+    {
+        //<tag mountpathpool_id="" mountpath_id="" eventcode_id="" message="" />
+        public enum AttributeKey
+        { mountpathpool_id, mountpath_id, eventcode_id, message } ;
+
+        public RX_console_mountpath_content_get(XPathNavigator nv)
+            : base(NodeName)
+        {
+            // Parsing is skipped when the element carries no attributes.
+            if (nv.HasAttributes) 
+            {
+                ParseAttributes(Enum.GetNames(typeof(AttributeKey)), nv);
+            }
+        }
+
+        public RX_console_mountpath_content_get(string xml)
+            : base(NodeName)
+        {
+            this.FromXml(xml, Enum.GetNames(typeof(AttributeKey)));
+        }
+
+        public RX_console_mountpath_content_get()
+            : base(NodeName)
+        {
+            
+        }
+        public static string NodeName
+        { get { return "console_mountpath_content_get"; } }
+
+        /// <summary>
+        /// Returns null rather than an empty list when no element matches.
+        /// </summary>
+        public static List<RX_console_mountpath_content_get> fromXml2List(string xml)
+        {
+            List<RX_console_mountpath_content_get> items = null;
+
+            XmlDocument doc = new XmlDocument();
+            // Malformed XML makes LoadXml throw, and the exception reaches the caller.
+            doc.LoadXml(xml);
+
+            XPathNavigator nv = doc.CreateNavigator();
+            // The "//" axis matches at any depth, so each matching element becomes one entry.
+            string xpath = "//"+NodeName;
+
+            XPathNodeIterator iterator = nv.Select(xpath);
+
+            if (iterator.Count > 0)
+            {
+                items = new List<RX_console_mountpath_content_get>();
+
+                while (iterator.MoveNext())
+                {
+                    items.Add(new RX_console_mountpath_content_get(iterator.Current));
+
+                }
+            }
+            return items;
+        }
+
+    }
+
+
+
+
+
+}
