@@ -129,13 +129,13 @@ namespace ValmeRixAgent
                     if (m["Description"].ToString().ToLower().IndexOf("virtual") >= 0 || m["Description"].ToString().ToLower().IndexOf("虚拟") >= 0)
                     {
                         RX_hypervcontent f = new RX_hypervcontent();
-                        f.SetAttribute(RX_hypervcontent.AttributeKey.D2.ToString(), m["ElementName"].ToString());
+                        f.SetAttribute(RX_hypervcontent.AttributeKey.server.ToString(), m["ElementName"].ToString());
                         xml += f.ToXml();
                         logger.Info("found one Hyper-V virtual machines: " + m["ElementName"].ToString());
                     }
                 }
 
-                ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)0).ToString());
+                ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)0).ToString());
             }
             catch (Exception e)
             {
@@ -153,21 +153,21 @@ namespace ValmeRixAgent
                         if (m["Description"].ToString().ToLower().IndexOf("virtual") >= 0 || m["Description"].ToString().ToLower().IndexOf("虚拟") >= 0)
                         {
                             RX_hypervcontent f = new RX_hypervcontent();
-                            f.SetAttribute(RX_hypervcontent.AttributeKey.D2.ToString(), m["ElementName"].ToString());
+                            f.SetAttribute(RX_hypervcontent.AttributeKey.server.ToString(), m["ElementName"].ToString());
                             xml += f.ToXml();
                             logger.Info("found one Hyper-V virtual machines: " + m["ElementName"].ToString());
                         }
                     }
 
-                    ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)0).ToString());
+                    ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)0).ToString());
                 }
                 catch (Exception e2)
                 {
                     logger.Error("error when probing Hyper-V for v2: " + e2.Message);
-                    ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)3058).ToString());
+                    ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)3058).ToString());
                     // The reported message is the one from the first namespace (e), not from the
                     // v2 attempt.
-                    ack.SetAttribute(RX_vssadmin.AttributeKey.D1.ToString(), RX_base.FormatXml(e.Message));
+                    ack.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
                 }
             }
 
@@ -179,7 +179,7 @@ namespace ValmeRixAgent
         public static void ProcessVSSSnapshot(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
             // Stays Guid.Empty until StartSnapshotSet assigns it.
             Guid snapshotSetId = new Guid();
             try
@@ -290,10 +290,10 @@ namespace ValmeRixAgent
                     {
                         VssSnapshotProperties snapshotProperties = backupComponents.GetSnapshotProperties(kv.Value);
                         string volume = snapshotProperties.SnapshotDeviceObject;
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D5.ToString(), volume);
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D3.ToString(), snapshotProperties.SnapshotId.ToString());
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)0).ToString());
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D2.ToString(), snapshotSetId.ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), volume);
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_id.ToString(), snapshotProperties.SnapshotId.ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopyset_id.ToString(), snapshotSetId.ToString());
                         break;
                     }
 
@@ -338,10 +338,10 @@ namespace ValmeRixAgent
             catch (Exception e)
             {
                 logger.Error(LOGHEADER + "fail to process vss request, " + e.Message);
-                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D1.ToString(), RX_base.FormatXml(e.Message));
+                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
             }
 
-            // Reached only on failure. D0 is then still 1002 unless the snapshot result was
+            // Reached only on failure. errorcode is then still 1002 unless the snapshot result was
             // already set before the exception.
             Console.WriteLine(vssadmin.WriteStartElement() + vssadmin.WriteEndElement());
         }
@@ -388,9 +388,9 @@ namespace ValmeRixAgent
                     if (drive.DriveType != DriveType.Network && drive.DriveType != DriveType.CDRom)
                     {
                         RX_fspath path = new RX_fspath();
-                        path.SetAttribute(RX_fspath.AttributeKey.D0.ToString(), RX_base.FormatXml(drive.Name));
-                        path.SetAttribute(RX_fspath.AttributeKey.D2.ToString(), "Directory");
-                        path.SetAttribute(RX_fspath.AttributeKey.D1.ToString(), RX_base.FormatXml(drive.Name));
+                        path.SetAttribute(RX_fspath.AttributeKey.name.ToString(), RX_base.FormatXml(drive.Name));
+                        path.SetAttribute(RX_fspath.AttributeKey.attr.ToString(), "Directory");
+                        path.SetAttribute(RX_fspath.AttributeKey.path.ToString(), RX_base.FormatXml(drive.Name));
                         xml += path.ToXml();
                     }
                 }
@@ -405,9 +405,9 @@ namespace ValmeRixAgent
 
             if (!String.IsNullOrEmpty(error))
             {
-                ack.SetAttribute(RX_ack.AttributeKey.D12.ToString(), error);
+                ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
             Console.WriteLine(ack.WriteStartElement() + xml + ack.WriteEndElement());
         }
 
@@ -427,9 +427,9 @@ namespace ValmeRixAgent
                 foreach (DriveInfo drive in drives)
                 {
                     RX_fspath path = new RX_fspath();
-                    path.SetAttribute(RX_fspath.AttributeKey.D0.ToString(), RX_base.FormatXml(drive.Name));
-                    path.SetAttribute(RX_fspath.AttributeKey.D2.ToString(), "Directory");
-                    path.SetAttribute(RX_fspath.AttributeKey.D1.ToString(), RX_base.FormatXml(drive.Name));
+                    path.SetAttribute(RX_fspath.AttributeKey.name.ToString(), RX_base.FormatXml(drive.Name));
+                    path.SetAttribute(RX_fspath.AttributeKey.attr.ToString(), "Directory");
+                    path.SetAttribute(RX_fspath.AttributeKey.path.ToString(), RX_base.FormatXml(drive.Name));
                     xml += path.ToXml();
                 }
                 res = 0;
@@ -441,9 +441,9 @@ namespace ValmeRixAgent
 
             if (!String.IsNullOrEmpty(error))
             {
-                ack.SetAttribute(RX_ack.AttributeKey.D12.ToString(), error);
+                ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
             Console.WriteLine(ack.WriteStartElement() + xml + ack.WriteEndElement());
         }
 
@@ -599,9 +599,9 @@ namespace ValmeRixAgent
 
             if (!String.IsNullOrEmpty(error))
             {
-                ack.SetAttribute(RX_ack.AttributeKey.D12.ToString(), error);
+                ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
             Console.WriteLine(ack.WriteStartElement() + xml + ack.WriteEndElement());
         }
 
@@ -767,9 +767,9 @@ namespace ValmeRixAgent
                         foreach (RX_users u in ul)
                         {
                             // The expire value is written into the statement text as the record's
-                            // D5 attribute returns it; email, notes and id are passed as
+                            // expire attribute returns it; email, notes and id are passed as
                             // parameters.
-                            myCommand.CommandText = "update users set email=@email, expire=" + u.GetAttribute(RX_users.AttributeKey.D5.ToString()) + ", notes=@notes where id=@id";
+                            myCommand.CommandText = "update users set email=@email, expire=" + u.GetAttribute(RX_users.AttributeKey.expire.ToString()) + ", notes=@notes where id=@id";
                             // The command is reused across rows, so the previous row's parameters
                             // must be cleared before new ones are added.
                             myCommand.Parameters.Clear();
@@ -797,9 +797,9 @@ namespace ValmeRixAgent
                 // Any error forces the failure code, including one raised after part of the rows
                 // had already been updated.
                 res = 642;
-                ack.SetAttribute(RX_ack.AttributeKey.D12.ToString(), error);
+                ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
             Console.WriteLine(ack.WriteStartElement() + ack.WriteEndElement());
         }
 
@@ -847,9 +847,9 @@ namespace ValmeRixAgent
 
             if (!String.IsNullOrEmpty(error))
             {
-                ack.SetAttribute(RX_ack.AttributeKey.D12.ToString(), error);
+                ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.D3.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
             Console.WriteLine(ack.WriteStartElement() + ack.WriteEndElement());
         }
 
@@ -861,7 +861,7 @@ namespace ValmeRixAgent
         private static void ProcessVSS(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
 
             string vssType = args[1];
             if (!String.IsNullOrEmpty(vssType))
@@ -891,11 +891,11 @@ namespace ValmeRixAgent
 
                         if (vssFound)
                         {
-                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1000).ToString());
+                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1000).ToString());
                         }
                         else
                         {
-                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1001).ToString());
+                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1001).ToString());
                         }
                     }
                     else if (vssType.ToLower().Equals("-create") && args.Length >= 3)
@@ -909,8 +909,8 @@ namespace ValmeRixAgent
                         bool createSuccess = false;
                         // 1003 stays as the result unless the output contains a shadow copy id or
                         // volume name line.
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1003).ToString());
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D4.ToString(), args[2]);
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1003).ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.original_volume.ToString(), args[2]);
                         while (!p.StandardOutput.EndOfStream)
                         {
                             string txt = p.StandardOutput.ReadLine();
@@ -919,20 +919,20 @@ namespace ValmeRixAgent
                                 createSuccess = true;
                                 // Keeps the text from the first '{', i.e. the braced id printed by
                                 // vssadmin.
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D3.ToString(), txt.Substring(txt.IndexOf('{')).Trim());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_id.ToString(), txt.Substring(txt.IndexOf('{')).Trim());
                             }
                             else if (txt != null && txt.ToLower().Contains("shadow copy volume name:"))
                             {
                                 createSuccess = true;
                                 // Keeps the text from the first backslash, i.e. the device path of
                                 // the shadow volume.
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D5.ToString(), txt.Substring(txt.IndexOf('\\')).Trim());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), txt.Substring(txt.IndexOf('\\')).Trim());
                             }
                         }
 
                         if (createSuccess)
                         {
-                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)0).ToString());
+                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
                         }
                     }
                     else if (vssType.ToLower().Equals("-delete"))
@@ -958,21 +958,21 @@ namespace ValmeRixAgent
                         // Deletion counts as successful unless a line of the output contains
                         // "error", which switches the result to 1004 with that line as the
                         // message.
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)0).ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
                         while (!p.StandardOutput.EndOfStream)
                         {
                             string txt = p.StandardOutput.ReadLine();
                             if (txt != null && txt.ToLower().Contains("error"))
                             {
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1004).ToString());
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D1.ToString(), txt);
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1004).ToString());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), txt);
                             }
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D1.ToString(), RX_base.FormatXml(e.Message));
+                    vssadmin.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
                 }
             }
 
@@ -1025,7 +1025,7 @@ namespace ValmeRixAgent
         private static void ProcessVSS2(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
 
             string vssType = args[1];
             if (!String.IsNullOrEmpty(vssType))
@@ -1228,8 +1228,8 @@ namespace ValmeRixAgent
                             if (fi.Exists)
                             {
                                 //volume found
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)0).ToString());
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D5.ToString(), stagingFolder + "\\" + jobId + "\\VOLUME" + args[2][0]);
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), stagingFolder + "\\" + jobId + "\\VOLUME" + args[2][0]);
                                 logger.Info("vss copy is generated");
                                 break;
                             }
@@ -1259,11 +1259,11 @@ namespace ValmeRixAgent
                 catch (Exception e)
                 {
                     logger.Error(LOGHEADER + "fail to process vss, " + e.Message);
-                    vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D1.ToString(), RX_base.FormatXml(e.Message));
+                    vssadmin.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
                 }
             }
 
-            // D0 stays 1002 when the volume folder never appeared within the wait.
+            // errorcode stays 1002 when the volume folder never appeared within the wait.
             Console.WriteLine(vssadmin.ToXml());
             logger.Info("process vss return, " + vssadmin.ToXmlForLogging());
         }
@@ -1321,7 +1321,7 @@ namespace ValmeRixAgent
         private static void ProcessVSS2003(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
 
             string vssType = args[1];
             if (!String.IsNullOrEmpty(vssType))
@@ -1479,8 +1479,8 @@ namespace ValmeRixAgent
                             if (fi.Exists)
                             {
                                 //volume found
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D0.ToString(), ((int)0).ToString());
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D5.ToString(), stagingFolder + "\\" + jobId + "\\VOLUME" + args[2][0]);
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), stagingFolder + "\\" + jobId + "\\VOLUME" + args[2][0]);
                                 break;
                             }
 
@@ -1506,7 +1506,7 @@ namespace ValmeRixAgent
                 }
                 catch (Exception e)
                 {
-                    vssadmin.SetAttribute(RX_vssadmin.AttributeKey.D1.ToString(), RX_base.FormatXml(e.Message));
+                    vssadmin.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
                 }
             }
 

@@ -387,7 +387,7 @@ namespace QuariTix
             return in_xml;
         }
 
-        internal DateTime Parse(double unixTimeStampMS)
+        internal static DateTime Parse(double unixTimeStampMS)
         {
             // Callers in this file test for zero first. This branch returns MaxValue, not
             // MinValue.
@@ -400,7 +400,7 @@ namespace QuariTix
             return dtDateTime.ToLocalTime();
         }
 
-        internal long ToUnixTimeStampMS(DateTime dtVal)
+        internal static long ToUnixTimeStampMS(DateTime dtVal)
         {
             // The cast to long drops ticks below one millisecond.
             TimeSpan span = (dtVal.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0));

@@ -371,7 +371,7 @@ namespace QuariTix
                 if (ctime <= 0)
                     return DateTime.MinValue;
                 else
-                    return this.Parse(ctime);
+                    return Parse(ctime);
             }
             set
             {

@@ -270,7 +270,7 @@ namespace QuariTix
                 if (ctime <= 0)
                     return DateTime.MinValue;
                 else
-                    return this.Parse(ctime);
+                    return Parse(ctime);
             }
             set
             {

@@ -154,7 +154,7 @@ namespace QuariTix
                 if (ctime <= 0)
                     return DateTime.MinValue;
                 else
-                    return this.Parse(ctime);
+                    return Parse(ctime);
             }
             set
             {
