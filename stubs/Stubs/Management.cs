@@ -1,7 +1,8 @@
 // Stand-in for WMI on a Hyper-V host behind System.Management, with only the members
 // Program.ProbeHyperV calls. Instances of class K in namespace N come from
 // $WMI_STUB_DIR/<N, its backslashes as folders>/K.xml, one element per instance whose attributes
-// are its properties. Only "SELECT * FROM <class>" is understood.
+// are its properties. A namespace is there when its folder holds a class file: a folder holding only
+// child namespaces (root\virtualization above v2) is none. Only "SELECT * FROM <class>" is understood.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,7 +46,7 @@ namespace System.Management
         public ManagementObjectCollection Get()
         {
             string folder = Path.Combine(Environment.GetEnvironmentVariable("WMI_STUB_DIR") ?? ".", scope.Namespace.Replace('\\', Path.DirectorySeparatorChar));
-            if (!Directory.Exists(folder))
+            if (!Directory.Exists(folder) || Directory.GetFiles(folder, "*.xml").Length == 0)
                 throw new Exception("Invalid namespace ");
             Match m = Regex.Match(query.QueryString, @"^\s*SELECT\s+\*\s+FROM\s+(\w+)\s*$", RegexOptions.IgnoreCase);
             if (!m.Success)
