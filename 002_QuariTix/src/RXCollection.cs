@@ -27,7 +27,16 @@ namespace QuariTix
 
             //Select the nodes
             XPathNodeIterator iterator = nv.Select(expr);
-            while (iterator.MoveNext()) ;
+            while (iterator.MoveNext())
+            {
+                RX_base rx = new RX_base(nodeName);
+                XPathNavigator node = iterator.Current.Clone();
+                if (node.MoveToFirstAttribute())
+                {
+                    do { rx.SetAttribute(node.Name, node.Value); } while (node.MoveToNextAttribute());
+                }
+                Add(rx);
+            }
         }
     }
 }
