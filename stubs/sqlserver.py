@@ -16,6 +16,7 @@ import sys
 import threading
 
 PACKET_SIZE = 4096
+COLLATION = bytes([0x09, 0x04, 0xD0, 0x00, 0x34])
 DONE_COUNT, DONE_ERROR = 0x10, 0x02
 COMMANDS = {"select": 0xC1, "insert": 0xC3, "delete": 0xC4, "update": 0xC5}
 
@@ -123,7 +124,7 @@ class Connection:
         self.db.create_function("charindex", 2, charindex_t)
         loginack = b"\x01" + bytes([0x74, 0x00, 0x00, 0x04]) + b_varchar("Microsoft SQL Server") + bytes([15, 0, 0x07, 0xD0])
         return (envchange(1, b_varchar(database), b_varchar("master"))
-                + envchange(7, bytes([5, 0x09, 0x04, 0xD0, 0x00, 0x34]))
+                + envchange(7, bytes([len(COLLATION)]) + COLLATION)
                 + envchange(4, b_varchar(str(PACKET_SIZE)), b_varchar(str(PACKET_SIZE)))
                 + b"\xAD" + struct.pack("<H", len(loginack)) + loginack
                 + done(0xFD, 0, 0, 0))
@@ -164,7 +165,7 @@ class Connection:
             columns = [c[0] for c in cursor.description]
             reply += b"\x81" + struct.pack("<H", len(columns))
             for name in columns:
-                reply += struct.pack("<IHBH", 0, 0x0001, 0xE7, 8000) + bytes([0x09, 0x04, 0xD0, 0x00, 0x34]) + b_varchar(name)
+                reply += struct.pack("<IHBH", 0, 0x0001, 0xE7, 8000) + COLLATION + b_varchar(name)
             count = 0
             for row in cursor:
                 reply += b"\xD1"
