@@ -79,6 +79,9 @@ namespace Tests
             XmlElement refused = Agent.Run(env, "-adlogin", "corp.test\\jdoe", "wrong");
             Assert.Equal("643", refused.GetAttribute("errorcode"));
             Assert.Equal("The user name or password is incorrect.", refused.GetAttribute("message"));
+
+            // No domain prefix: an answer all the same, not a crash.
+            Assert.Equal("643", Agent.Run(env, "-adlogin", "jdoe", "secret").GetAttribute("errorcode"));
         }
     }
 }

@@ -585,6 +585,8 @@ namespace ValmeRixAgent
                         xml += u.ToXml();
                     }
                 }
+                searchResults.Dispose();
+                entry.Dispose();
 
                 res = 0;
             }
@@ -754,6 +756,7 @@ namespace ValmeRixAgent
                             u.P_expire = dt;
                         }
                     }
+                    searchResults.Dispose();
                 }
 
                 if (ul.Count > 0)
@@ -816,7 +819,7 @@ namespace ValmeRixAgent
             string domain = args[1];
             string pwd = args[2];
 
-            string dm = domain.Substring(0, domain.IndexOf('\\'));
+            string dm = domain.Substring(0, Math.Max(0, domain.IndexOf('\\')));
             string un = domain.Substring(domain.IndexOf('\\') + 1);
 
             bool loginResult = false;
@@ -1524,7 +1527,10 @@ namespace ValmeRixAgent
             // The final callback at end of stream carries null Data, which is skipped here.
             if (!String.IsNullOrEmpty(outputText.Data))
             {
-                standardOutputText.Append(Environment.NewLine + outputText.Data);
+                lock (standardOutputText)
+                {
+                    standardOutputText.Append(Environment.NewLine + outputText.Data);
+                }
                 logger.Debug(LOGHEADER + "output: " + outputText.Data);
             }
         }
@@ -1537,7 +1543,10 @@ namespace ValmeRixAgent
         {
             if (!String.IsNullOrEmpty(outputText.Data))
             {
-                standardErrorText.Append(Environment.NewLine + outputText.Data);
+                lock (standardErrorText)
+                {
+                    standardErrorText.Append(Environment.NewLine + outputText.Data);
+                }
                 logger.Debug(LOGHEADER + "error: " + outputText.Data);
             }
         }

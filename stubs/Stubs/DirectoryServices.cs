@@ -15,7 +15,7 @@ namespace System.DirectoryServices
         public DirectoryServicesCOMException(string message) : base(message) { }
     }
 
-    public class DirectoryEntry
+    public class DirectoryEntry : IDisposable
     {
         readonly string path;
         readonly string username;
@@ -34,6 +34,10 @@ namespace System.DirectoryServices
         public object NativeObject
         {
             get { return Bind(); }
+        }
+
+        public void Dispose()
+        {
         }
 
         internal List<ResultPropertyCollection> Bind()
@@ -148,8 +152,11 @@ namespace System.DirectoryServices
         }
     }
 
-    public class SearchResultCollection : List<SearchResult>
+    public class SearchResultCollection : List<SearchResult>, IDisposable
     {
+        public void Dispose()
+        {
+        }
     }
 
     public class SearchResult
