@@ -156,7 +156,8 @@ namespace Tests
             Assert.True(RX_base.isWindowsServer("Windows 2003"));
             Assert.True(RX_base.isWindowsServer("Windows Storage Server 2019"));
             Assert.False(RX_base.isWindowsServer("Windows 10"));
-            Assert.Equal("Windows", RX_base.formatOSCategory("Darwin win"));
+            Assert.Equal("Windows", RX_base.formatOSCategory("Win32NT mac"));
+            Assert.Equal("Mac OS", RX_base.formatOSCategory("Darwin 23.0.0"));
             Assert.Equal("Mac OS", RX_base.formatOSCategory("macOS 14"));
             Assert.Equal("Linux", RX_base.formatOSCategory("FreeBSD 13"));
             Assert.Equal("Unix", RX_base.formatOSCategory("AIX Unix"));
@@ -165,6 +166,19 @@ namespace Tests
             Assert.Equal("unix", RX_base.formatOSShortCategory("Solaris nix"));
             Assert.Equal("x86", RX_base.formatOSArch("i386"));
             Assert.Equal("x64", RX_base.formatOSArch("amd64"));
+            Assert.Equal("x64", RX_base.formatOSArch("x86_64"));
+        }
+
+        [Fact]
+        public void EachRecordReadsAndWritesItsOwnElement()
+        {
+            const string alerts = "<reply><cloud><x /></cloud><cloud_dataset_alert alerttype=\"2\" /><cloud_system_alert alerttype=\"3\" />" +
+                "<console_storage_usage_get days=\"1\" /><console_dataset_storage_usage_get days=\"7\" /><console_activity id=\"5\" /></reply>";
+
+            Assert.Equal("2", new RX_cloud_dataset_alert(alerts).GetAttribute("alerttype"));
+            Assert.Equal("3", new RX_cloud_system_alert(alerts).GetAttribute("alerttype"));
+            Assert.Equal("7", RX_console_dataset_storage_usage_get.fromXml2List(alerts).Single().GetAttribute("days"));
+            Assert.StartsWith("<console_activity id=\"5\"", RX_console_activity.fromXml2List(alerts).Single().ToXml());
         }
 
         [Fact]

@@ -202,11 +202,11 @@ namespace QuariTix
             if (os_name == null || os_name.Length <= 1)
                 return os_name;
 
-            if (os_name.ToLower().IndexOf("win") >= 0)
+            if (os_name.ToLower().IndexOf("win") >= 0 && os_name.ToLower().IndexOf("darwin") < 0)
             {
                 return "Windows";
             }
-            else if (os_name.ToLower().IndexOf("mac") >= 0)
+            else if (os_name.ToLower().IndexOf("mac") >= 0 || os_name.ToLower().IndexOf("darwin") >= 0)
             {
                 return "Mac OS";
             }
@@ -238,11 +238,11 @@ namespace QuariTix
             if (os_name == null || os_name.Length <= 1)
                 return os_name;
 
-            if (os_name.ToLower().IndexOf("win") >= 0)
+            if (os_name.ToLower().IndexOf("win") >= 0 && os_name.ToLower().IndexOf("darwin") < 0)
             {
                 return "win";
             }
-            else if (os_name.ToLower().IndexOf("mac") >= 0)
+            else if (os_name.ToLower().IndexOf("mac") >= 0 || os_name.ToLower().IndexOf("darwin") >= 0)
             {
                 return "mac";
             }
@@ -262,8 +262,9 @@ namespace QuariTix
         }
 
         /// <summary>
-        /// Keeps only the digits, prefixed with x, then maps anything containing 86 to x86 and
-        /// everything else to x64. For example, i386 becomes x386 and so x86, and amd64 gives x64.
+        /// Keeps only the digits, prefixed with x, then maps anything containing 86 but not 64 to
+        /// x86 and everything else to x64. For example, i386 becomes x386 and so x86, and amd64 and
+        /// x86_64 give x64.
         /// Null or one-character input is returned unchanged.
         /// </summary>
         public static String formatOSArch(String os_arch)
@@ -280,7 +281,7 @@ namespace QuariTix
             }
             if (str.Equals("x86"))
                 return str;
-            if (str.IndexOf("86") >= 0)
+            if (str.IndexOf("86") >= 0 && str.IndexOf("64") < 0)
                 return "x86";
             return "x64";
         }
@@ -305,7 +306,7 @@ namespace QuariTix
                             reader.MoveToAttribute(k);
                             // reader.Value is unescaped, so it must be escaped again before going
                             // back into markup.
-                            xml1 = xml1 + " " + reader.Name + "=\"" + FormatXml(reader.Value) + "\"";
+                            xml1 = xml1 + " " + reader.Name + "=\"" + System.Security.SecurityElement.Escape(reader.Value) + "\"";
                         }
                         while (reader.Read())
                         {
@@ -418,7 +419,7 @@ namespace QuariTix
             Int64 divisor = (Int64)Math.Pow(1024, Suffix.Length - 1);
             foreach (String suffix in Suffix)
             {
-                if (bytes > divisor)
+                if (bytes > divisor || (bytes == 1 && divisor == 1))
                     return String.Format("{0:##.##} {1}", decimal.Divide(bytes, divisor), suffix);
                 divisor = divisor / 1024;
             }

@@ -61,7 +61,7 @@ namespace QuariTix
         }
 
         public RX_cloud_system_alert(string xml)
-            : base(RX_cloud.NodeName)
+            : base(NodeName)
         {
             this.FromXml(xml, Enum.GetNames(typeof(RX_cloud_system_alert.AttributeKey)));
             

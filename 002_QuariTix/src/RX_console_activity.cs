@@ -10,12 +10,8 @@ namespace QuariTix
             id, session_id, message_id, ctime
         };
 
-        /// <summary>
-        /// Built with RX_agent.NodeName rather than this class's NodeName, so the element name it
-        /// carries is that of RX_agent.
-        /// </summary>
         public RX_console_activity(System.Xml.XPath.XPathNavigator nv)
-            : base(RX_agent.NodeName)
+            : base(NodeName)
         {
 
 

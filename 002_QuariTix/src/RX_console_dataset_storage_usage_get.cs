@@ -37,7 +37,7 @@ namespace QuariTix
             xmlDoc.LoadXml(xml);
 
             XPathNavigator navigator = xmlDoc.CreateNavigator();
-            string xPath = "//" + RX_console_storage_usage_get.NodeName;
+            string xPath = "//" + NodeName;
             var iter = navigator.Select(xPath);
             if (iter.Count > 0)
             {

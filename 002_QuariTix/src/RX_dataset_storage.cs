@@ -170,8 +170,8 @@ namespace QuariTix
             }
         }
         /// <summary>
-        /// Treats ctime as a number of seconds with a fraction, as in "1400017923.7235"; zero or
-        /// negative means no date.
+        /// Treats ctime as Unix milliseconds, the form the setter writes; zero or negative means no
+        /// date.
         /// </summary>
         public System.DateTime P_ctimeDateTime
         {

@@ -238,7 +238,7 @@ namespace QuariTix
             }
         }
         /// <summary>
-        /// ctime is read as fractional seconds; zero or less maps to DateTime.MinValue.
+        /// ctime is read as Unix milliseconds; zero or less maps to DateTime.MinValue.
         /// </summary>
         public System.DateTime P_ctime
         {

@@ -54,7 +54,7 @@ namespace QuariTix
 		{			
 			/// <summary>
 			/// Zero is not a value the data server sends; P_schedtype_name maps it, and anything
-			/// outside 1 to 7, to "Unknown".
+			/// outside 1 to 8, to "Unknown".
 			/// </summary>
 			NotSpecicified				=  0,
 			One_Time					=  1,
@@ -189,13 +189,12 @@ namespace QuariTix
 		}
 
 		/// <summary>
-		/// V_V6_PUBLIC_SCHED.SCHEDTYPE: QUALIFIER(1=OneTime, 2=Hourly, 3=Daily, 4=Weekly, 5=Monthly, 6=Yearly, 7=OnDemand)';
+		/// V_V6_PUBLIC_SCHED.SCHEDTYPE: QUALIFIER(1=OneTime, 2=Hourly, 3=Daily, 4=Weekly, 5=Monthly, 6=Yearly, 7=OnDemand, 8=ByMinutes)';
 		/// </summary>
 		public String P_schedtype_name
 		{			
 			get
 			{
-				// ByMinutes (8) is not listed here, so it shows as "Unknown".
 				int iNumValue= int.Parse(this.GetAttribute(AttributeKey.schedtype.ToString()));
 				if(iNumValue == 1)
 					return "One Time";
@@ -211,6 +210,8 @@ namespace QuariTix
 					return "Yearly";
 				if(iNumValue == 7)
 					return "On-Demand";
+				if(iNumValue == 8)
+					return "By Minutes";
 				return "Unknown";		
 			}			
 		}

@@ -78,14 +78,19 @@ namespace QuariTix
         }
 
         /// <summary>
-        /// Equality rests only on the id attribute. The cast throws for an object of another type,
-        /// and a missing id on this side can throw. GetHashCode is not overridden to match.
+        /// Equality rests only on the id attribute; null or an object of another type is not equal,
+        /// and a missing id on this side can throw. GetHashCode hashes the same id.
         /// </summary>
         public override bool Equals(object obj)
         {
-            RX_syncrepository_extprop other = (RX_syncrepository_extprop)obj;
+            RX_syncrepository_extprop other = obj as RX_syncrepository_extprop;
 
-            return GetAttribute(AttributeKey.id.ToString()).Equals(other.GetAttribute(AttributeKey.id.ToString()));
+            return other != null && GetAttribute(AttributeKey.id.ToString()).Equals(other.GetAttribute(AttributeKey.id.ToString()));
+        }
+
+        public override int GetHashCode()
+        {
+            return (GetAttribute(AttributeKey.id.ToString()) ?? "").GetHashCode();
         }
 
         /// <summary>

@@ -125,7 +125,8 @@ namespace QuariTix
             string attributes = "";
             for (int i = 0; i < n.Attributes.Count; i++)
             {
-                attributes += n.Attributes[i].Name + "=\"" + n.Attributes[i].Value + "\" ";
+                if (n.Attributes[i].NamespaceURI.Length == 0)
+                    attributes += n.Attributes[i].OuterXml + " ";
             }
             attributes = "<" + RX_olobject.NodeName + " " + attributes + "/>";
             this.FromXml(attributes, System.Enum.GetNames(typeof(RX_olobject.AttributeKey)));
