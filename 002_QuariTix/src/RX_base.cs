@@ -306,7 +306,7 @@ namespace QuariTix
                             reader.MoveToAttribute(k);
                             // reader.Value is unescaped, so it must be escaped again before going
                             // back into markup.
-                            xml1 = xml1 + " " + reader.Name + "=\"" + System.Security.SecurityElement.Escape(reader.Value) + "\"";
+                            xml1 = xml1 + " " + reader.Name + "=\"" + String.Concat(Array.ConvertAll(reader.Value.ToCharArray(), XmlEscape)) + "\"";
                         }
                         while (reader.Read())
                         {
