@@ -38,7 +38,7 @@ namespace ValmeRixAgent
         /// Writer id placed in every request file, in XML form by "-vss2" and in text form by
         /// "-vss2003".
         /// </summary>
-        static string writeId = "5affb034-969f-4919-8875-88f830d0ef89";
+        static string writerId = "5affb034-969f-4919-8875-88f830d0ef89";
 
         static void Main(string[] args)
         {
@@ -135,7 +135,7 @@ namespace ValmeRixAgent
                     }
                 }
 
-                ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), "0");
             }
             catch (Exception e)
             {
@@ -159,15 +159,15 @@ namespace ValmeRixAgent
                         }
                     }
 
-                    ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                    ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), "0");
                 }
                 catch (Exception e2)
                 {
                     logger.Error("error when probing Hyper-V for v2: " + e2.Message);
-                    ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)3058).ToString());
+                    ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), "3058");
                     // The reported message is the one from the first namespace (e), not from the
                     // v2 attempt.
-                    ack.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
+                    ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), RX_base.FormatXml(e.Message));
                 }
             }
 
@@ -179,7 +179,7 @@ namespace ValmeRixAgent
         public static void ProcessVSSSnapshot(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1002");
             // Stays Guid.Empty until StartSnapshotSet assigns it.
             Guid snapshotSetId = new Guid();
             try
@@ -292,7 +292,7 @@ namespace ValmeRixAgent
                         string volume = snapshotProperties.SnapshotDeviceObject;
                         vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), volume);
                         vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_id.ToString(), snapshotProperties.SnapshotId.ToString());
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "0");
                         vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopyset_id.ToString(), snapshotSetId.ToString());
                         break;
                     }
@@ -407,7 +407,7 @@ namespace ValmeRixAgent
             {
                 ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), res.ToString());
             Console.WriteLine(ack.WriteStartElement() + xml + ack.WriteEndElement());
         }
 
@@ -443,7 +443,7 @@ namespace ValmeRixAgent
             {
                 ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), res.ToString());
             Console.WriteLine(ack.WriteStartElement() + xml + ack.WriteEndElement());
         }
 
@@ -603,7 +603,7 @@ namespace ValmeRixAgent
             {
                 ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), res.ToString());
             Console.WriteLine(ack.WriteStartElement() + xml + ack.WriteEndElement());
         }
 
@@ -802,7 +802,7 @@ namespace ValmeRixAgent
                 res = 642;
                 ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), res.ToString());
             Console.WriteLine(ack.WriteStartElement() + ack.WriteEndElement());
         }
 
@@ -816,11 +816,11 @@ namespace ValmeRixAgent
 
             string error = null;
 
-            string domain = args[1];
+            string account = args[1];
             string pwd = args[2];
 
-            string dm = domain.Substring(0, Math.Max(0, domain.IndexOf('\\')));
-            string un = domain.Substring(domain.IndexOf('\\') + 1);
+            string dm = account.Substring(0, Math.Max(0, account.IndexOf('\\')));
+            string un = account.Substring(account.IndexOf('\\') + 1);
 
             bool loginResult = false;
 
@@ -852,7 +852,7 @@ namespace ValmeRixAgent
             {
                 ack.SetAttribute(RX_ack.AttributeKey.message.ToString(), error);
             }
-            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), ((int)res).ToString());
+            ack.SetAttribute(RX_ack.AttributeKey.errorcode.ToString(), res.ToString());
             Console.WriteLine(ack.WriteStartElement() + ack.WriteEndElement());
         }
 
@@ -864,7 +864,7 @@ namespace ValmeRixAgent
         private static void ProcessVSS(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1002");
 
             string vssType = args[1];
             if (!String.IsNullOrEmpty(vssType))
@@ -894,11 +894,11 @@ namespace ValmeRixAgent
 
                         if (vssFound)
                         {
-                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1000).ToString());
+                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1000");
                         }
                         else
                         {
-                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1001).ToString());
+                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1001");
                         }
                     }
                     else if (vssType.ToLower().Equals("-create") && args.Length >= 3)
@@ -912,7 +912,7 @@ namespace ValmeRixAgent
                         bool createSuccess = false;
                         // 1003 stays as the result unless the output contains a shadow copy id or
                         // volume name line.
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1003).ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1003");
                         vssadmin.SetAttribute(RX_vssadmin.AttributeKey.original_volume.ToString(), args[2]);
                         while (!p.StandardOutput.EndOfStream)
                         {
@@ -935,7 +935,7 @@ namespace ValmeRixAgent
 
                         if (createSuccess)
                         {
-                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "0");
                         }
                     }
                     else if (vssType.ToLower().Equals("-delete"))
@@ -961,13 +961,13 @@ namespace ValmeRixAgent
                         // Deletion counts as successful unless a line of the output contains
                         // "error", which switches the result to 1004 with that line as the
                         // message.
-                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                        vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "0");
                         while (!p.StandardOutput.EndOfStream)
                         {
                             string txt = p.StandardOutput.ReadLine();
                             if (txt != null && txt.ToLower().Contains("error"))
                             {
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1004).ToString());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1004");
                                 vssadmin.SetAttribute(RX_vssadmin.AttributeKey.message.ToString(), txt);
                             }
                         }
@@ -995,7 +995,7 @@ namespace ValmeRixAgent
 
                 // installfolder must already hold args[3]; ProcessVSS2 and ProcessVSS2003 set it
                 // before this thread starts.
-                pvswriter.StartInfo.FileName = installfolder + @"\win" + @"\vsswrt.exe";
+                pvswriter.StartInfo.FileName = installfolder + @"\win\vsswrt.exe";
                 pvswriter.StartInfo.Arguments = "\"" + xml.ToString() + "\"";
                 pvswriter.StartInfo.UseShellExecute = false;
                 pvswriter.StartInfo.RedirectStandardOutput = true;
@@ -1028,7 +1028,7 @@ namespace ValmeRixAgent
         private static void ProcessVSS2(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1002");
 
             string vssType = args[1];
             if (!String.IsNullOrEmpty(vssType))
@@ -1044,8 +1044,7 @@ namespace ValmeRixAgent
 
                         // A fresh request id keeps the request and writer files of repeated runs
                         // of one job apart in the same task folder.
-                        Guid g = Guid.NewGuid();
-                        string reqId = g.ToString().ToUpper();
+                        string reqId = Guid.NewGuid().ToString().ToUpper();
 
                         installfolder = args[3];
 
@@ -1078,10 +1077,10 @@ namespace ValmeRixAgent
                         //write vsreq_
                         XmlDocument reqXml = new XmlDocument();
 
-                        // The request names the writer by writeId and its component by jobId. The
+                        // The request names the writer by writerId and its component by jobId. The
                         // writer XML below must use the same component name so the two match.
                         reqXml.LoadXml("<BETest>" +
-                                        "<Writer writerid=\"" + writeId + "\">" +
+                                        "<Writer writerid=\"" + writerId + "\">" +
                                         "<Component componentName=\"" + jobId + "\">" +
                                         "</Component>" +
                                         "</Writer>" +
@@ -1170,8 +1169,7 @@ namespace ValmeRixAgent
                                 {
                                     try
                                     {
-                                        DateTime dt = DateTime.Now;
-                                        TimeSpan diff = dt.Subtract(p.StartTime);
+                                        TimeSpan diff = DateTime.Now.Subtract(p.StartTime);
                                         if (diff.TotalMinutes > 30)
                                         {
                                             p.Kill();
@@ -1202,7 +1200,7 @@ namespace ValmeRixAgent
                             logger.Debug(LOGHEADER + "starting vssreq process");
 
                             Process p = new Process();
-                            p.StartInfo.FileName = installfolder + @"\win" + @"\vssreq.exe";
+                            p.StartInfo.FileName = installfolder + @"\win\vssreq.exe";
                             // /D sets the output folder to <staging>\<jobId>. /X passes the XML
                             // request file written above.
                             p.StartInfo.Arguments = "/B /D \"" + stagingFolder + "\\" + jobId + "\" " + "/X \"" + taskFolder + "\\" + jobId + "\\vsreq_" + reqId + ".xml\"";
@@ -1231,7 +1229,7 @@ namespace ValmeRixAgent
                             if (fi.Exists)
                             {
                                 //volume found
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "0");
                                 vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), stagingFolder + "\\" + jobId + "\\VOLUME" + args[2][0]);
                                 logger.Info("vss copy is generated");
                                 break;
@@ -1275,7 +1273,7 @@ namespace ValmeRixAgent
         {
             try
             {
-                pvswriter.StartInfo.FileName = installfolder + @"\win" + @"\vsswrt.exe";
+                pvswriter.StartInfo.FileName = installfolder + @"\win\vsswrt.exe";
                 pvswriter.StartInfo.Arguments = "\"" + xml.ToString() + "\"";
                 pvswriter.StartInfo.UseShellExecute = false;
                 pvswriter.StartInfo.RedirectStandardOutput = true;
@@ -1286,7 +1284,6 @@ namespace ValmeRixAgent
                 pvswriter.BeginOutputReadLine();
                 pvswriter.BeginErrorReadLine();
                 pvswriter.WaitForExit(30 * 60000);
-                int exitCode = pvswriter.ExitCode;
             }
             catch (Exception)
             {
@@ -1324,7 +1321,7 @@ namespace ValmeRixAgent
         private static void ProcessVSS2003(string[] args)
         {
             RX_vssadmin vssadmin = new RX_vssadmin();
-            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)1002).ToString());
+            vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "1002");
 
             string vssType = args[1];
             if (!String.IsNullOrEmpty(vssType))
@@ -1333,8 +1330,7 @@ namespace ValmeRixAgent
                 {
                     if (vssType.ToLower().Equals("-create") && args.Length >= 6)
                     {
-                        Guid g = Guid.NewGuid();
-                        string reqId = g.ToString().ToUpper();
+                        string reqId = Guid.NewGuid().ToString().ToUpper();
 
                         installfolder = args[3];
 
@@ -1370,7 +1366,7 @@ namespace ValmeRixAgent
                         {
                             // The writer id is written inside braces, matching the form the writer
                             // expects in this request format.
-                            sw.Write("\"{" + writeId + "}\": \"" + jobId + "\";");
+                            sw.Write("\"{" + writerId + "}\": \"" + jobId + "\";");
                         }
 
                         //vswrt.xml
@@ -1438,8 +1434,7 @@ namespace ValmeRixAgent
                                 {
                                     try
                                     {
-                                        DateTime dt = DateTime.Now;
-                                        TimeSpan diff = dt.Subtract(p.StartTime);
+                                        TimeSpan diff = DateTime.Now.Subtract(p.StartTime);
                                         if (diff.TotalMinutes > 30)
                                         {
                                             p.Kill();
@@ -1462,7 +1457,7 @@ namespace ValmeRixAgent
 
                         //run vssreq.exe
                         Process p2 = new Process();
-                        p2.StartInfo.FileName = installfolder + @"\win" + @"\vssreq.exe";
+                        p2.StartInfo.FileName = installfolder + @"\win\vssreq.exe";
                         p2.StartInfo.Arguments = "/B /D \"" + stagingFolder + "\\" + jobId + "\" " + "/C \"" + taskFolder + "\\" + jobId + "\\vsreq_" + reqId + ".xml\"";
                         p2.StartInfo.UseShellExecute = false;
                         p2.StartInfo.RedirectStandardOutput = true;
@@ -1482,7 +1477,7 @@ namespace ValmeRixAgent
                             if (fi.Exists)
                             {
                                 //volume found
-                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), ((int)0).ToString());
+                                vssadmin.SetAttribute(RX_vssadmin.AttributeKey.errorcode.ToString(), "0");
                                 vssadmin.SetAttribute(RX_vssadmin.AttributeKey.shadowcopy_volume.ToString(), stagingFolder + "\\" + jobId + "\\VOLUME" + args[2][0]);
                                 break;
                             }
