@@ -261,10 +261,10 @@ namespace QuariTix
 			}
 			set
 			{
-				long retStart = 0;
+				long retEnd = 0;
 				if (value != DateTime.MinValue)
-					retStart = ToUnixTimeStampMS(value);
-				SetAttribute(AttributeKey.endTime.ToString(), retStart.ToString());
+					retEnd = ToUnixTimeStampMS(value);
+				SetAttribute(AttributeKey.endTime.ToString(), retEnd.ToString());
 
 			}
 		}

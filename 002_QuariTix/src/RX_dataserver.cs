@@ -104,12 +104,12 @@ namespace QuariTix
             XmlDocument oXmlDoc = new XmlDocument();
             oXmlDoc.LoadXml(xml);
             XPathNavigator nv = oXmlDoc.CreateNavigator();
-            XPathExpression nodePath_1 = nv.Compile(string.Format("//{0}", RX_dataserver.NodeName));
+            XPathExpression nodePath = nv.Compile(string.Format("//{0}", RX_dataserver.NodeName));
             // Sorts by the name attribute as text, but the Dictionary does not promise to keep
             // that order when enumerated.
-            nodePath_1.AddSort("@" + RX_dataserver.AttributeKey.name.ToString(), XmlSortOrder.Ascending, XmlCaseOrder.None, "", XmlDataType.Text);
+            nodePath.AddSort("@" + RX_dataserver.AttributeKey.name.ToString(), XmlSortOrder.Ascending, XmlCaseOrder.None, "", XmlDataType.Text);
 
-            XPathNodeIterator iterate = nv.Select(nodePath_1);
+            XPathNodeIterator iterate = nv.Select(nodePath);
             if (iterate.Count > 0)
             {
                  lst = new Dictionary<string,RX_dataserver>();

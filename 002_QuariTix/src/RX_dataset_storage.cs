@@ -150,10 +150,10 @@ namespace QuariTix
         {
             get
             {
-                string ration = GetAttribute(AttributeKey.ratio.ToString());
+                string ratio = GetAttribute(AttributeKey.ratio.ToString());
                 // A value that is present but not numeric still throws from double.Parse.
-                if (!string.IsNullOrEmpty(ration))
-                    return double.Parse(ration) / 100;
+                if (!string.IsNullOrEmpty(ratio))
+                    return double.Parse(ratio) / 100;
                 else
                     return 0;
             }

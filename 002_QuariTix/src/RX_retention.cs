@@ -69,8 +69,8 @@ namespace QuariTix
             XmlDocument oXmlDoc = new XmlDocument();
             oXmlDoc.LoadXml(xml);
             XPathNavigator nv = oXmlDoc.CreateNavigator();
-            XPathExpression nodePath_1 = nv.Compile(string.Format("//{0}", RX_retention.NodeName));
-            XPathNodeIterator iterate = nv.Select(nodePath_1);
+            XPathExpression nodePath = nv.Compile(string.Format("//{0}", RX_retention.NodeName));
+            XPathNodeIterator iterate = nv.Select(nodePath);
             if (iterate.Count > 0)
             {
                 lst = new List<RX_retention>();

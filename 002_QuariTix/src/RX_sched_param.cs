@@ -347,9 +347,9 @@ namespace QuariTix
 			doc.LoadXml(xml);
 
 			XPathNavigator navigator = doc.CreateNavigator();  
-			string wlr_query = "//" + RX_sched_param.NodeName;
+			string query = "//" + RX_sched_param.NodeName;
 
-			XPathNodeIterator nodes = navigator.Select(wlr_query);
+			XPathNodeIterator nodes = navigator.Select(query);
 			if (nodes.Count > 0) 
 			{
 				entry = new List<RX_sched_param>();

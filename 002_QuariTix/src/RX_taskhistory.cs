@@ -203,8 +203,8 @@ namespace QuariTix
             System.Xml.XmlDocument xmldoc = new System.Xml.XmlDocument();
             xmldoc.LoadXml(xml);
             var navigator = xmldoc.CreateNavigator();
-            string go = "//" + NodeName;
-            XPathExpression expr = navigator.Compile(go);
+            string xpath = "//" + NodeName;
+            XPathExpression expr = navigator.Compile(xpath);
             // Sorting on ctime as a number keeps millisecond timestamps in time order regardless
             // of digit count.
             expr.AddSort("@" + AttributeKey.ctime.ToString(), XmlSortOrder.Descending, XmlCaseOrder.None, "", XmlDataType.Number);

@@ -49,8 +49,8 @@ namespace QuariTix
             System.Xml.XmlDocument xmldoc = new System.Xml.XmlDocument();
             xmldoc.LoadXml(xml);
             var navigator = xmldoc.CreateNavigator();
-            string go = "//" + NodeName;
-            XPathNodeIterator node = navigator.Select(go);
+            string xpath = "//" + NodeName;
+            XPathNodeIterator node = navigator.Select(xpath);
             if (node.Count > 0)
             {
                 objList = new List<RX_update>();
